@@ -17,7 +17,7 @@ namespace FontFace
         public static string MyThemesFonts = Application.StartupPath + @"\System\MyThemes.Fonts";
 
         [STAThread]
-        public static void main()
+        public static void Main()
         {
             string scripttask = Interaction.Command();
 
