@@ -35,7 +35,7 @@ namespace FontFace.Tests
         }
 
         [Fact]
-        public void AnyOtherArgumentShowsTheMessageUntilOk()
+        public void NoArgumentShowsTheMessageUntilOk()
         {
             File.WriteAllText(Database, "<MyThemes />");
 
