@@ -58,8 +58,9 @@ namespace FontFace
 
                     Application.DoEvents();
                 }
-                catch (AccessViolationException ex)
+                catch (Exception ex)
                 {
+                    PFC12?.Dispose();
                     Interaction.MsgBox("Failed to add font >" + Path.GetFileName(fontStrings[i]) + "< to the database. You may have trouble exporting a theme if it requires this font.", MsgBoxStyle.Critical);
                 }
             }

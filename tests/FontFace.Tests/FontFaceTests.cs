@@ -26,12 +26,13 @@ namespace FontFace.Tests
         public void LoadFontsListsTheFontsNotListedYet()
         {
             File.WriteAllText(Database, "<MyThemes><Font FontFile=\"DejaVuSans.ttf\">DejaVu Sans</Font></MyThemes>");
+            File.WriteAllText(Path.Combine(winDir, "fonts", "Broken.ttf"), "not a font");
 
             Assert.Equal(0, Run("LoadFonts", out int windows));
 
             var fonts = XDocument.Load(Database).Root.Elements("Font").Select(font => font.Attribute("FontFile").Value + ": " + font.Value);
             Assert.Equal(new[] { "DejaVuSans.ttf: DejaVu Sans", "DejaVuSerif-Bold.ttf: DejaVu Serif" }, fonts.OrderBy(font => font));
-            Assert.Equal(0, windows);
+            Assert.Equal(1, windows);
         }
 
         [Fact]
