@@ -11,7 +11,7 @@ namespace FontFace
     [StandardModule]
     internal sealed class Module1
     {
-        public static PrivateFontCollection PFC12;
+        public static PrivateFontCollection PFC;
         public static string winpath = Environment.GetEnvironmentVariable("WINDIR");
         public static string pathWinFonts = winpath + @"\fonts\";
         public static string MyThemesFonts = Application.StartupPath + @"\System\MyThemes.Fonts";
@@ -50,17 +50,17 @@ namespace FontFace
                 {
                     if (!VerifyFontDB(Path.GetFileName(fontStrings[i])))
                     {
-                        PFC12 = new PrivateFontCollection();
-                        PFC12.AddFontFile(fontStrings[i]);
-                        WriteFontDB(PFC12.Families[0].Name.ToString(), Path.GetFileName(fontStrings[i]));
-                        PFC12.Dispose();
+                        PFC = new PrivateFontCollection();
+                        PFC.AddFontFile(fontStrings[i]);
+                        WriteFontDB(PFC.Families[0].Name.ToString(), Path.GetFileName(fontStrings[i]));
+                        PFC.Dispose();
                     }
 
                     Application.DoEvents();
                 }
                 catch (Exception ex)
                 {
-                    PFC12?.Dispose();
+                    PFC?.Dispose();
                     Interaction.MsgBox("Failed to add font >" + Path.GetFileName(fontStrings[i]) + "< to the database. You may have trouble exporting a theme if it requires this font.", MsgBoxStyle.Critical);
                 }
             }
@@ -71,20 +71,20 @@ namespace FontFace
             var xDoc = new XmlDocument();
             xDoc.XmlResolver = null;
             xDoc.Load(MyThemesFonts);
-            XmlElement xElmDoc = null;
+            XmlElement foundElm = null;
             foreach (XmlNode fontNode in xDoc.DocumentElement.SelectNodes("//Font"))
             {
                 var fontElm = fontNode as XmlElement;
                 if (fontElm != null && fontElm.HasAttribute("FontFile") && fontElm.GetAttribute("FontFile") == nFontFile)
                 {
-                    xElmDoc = fontElm;
+                    foundElm = fontElm;
                     break;
                 }
             }
 
             try
             {
-                if (xElmDoc == null)
+                if (foundElm == null)
                     return false;
 
                 return true;
