@@ -43,8 +43,7 @@ namespace FontFace
         public static void LoadFontDB()
         {
             var fontStrings = My.MyProject.Computer.FileSystem.GetFiles(pathWinFonts, Microsoft.VisualBasic.FileIO.SearchOption.SearchTopLevelOnly, "*.ttf");
-            var loopTo = fontStrings.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i < fontStrings.Count; i++)
             {
                 try
                 {
@@ -52,7 +51,7 @@ namespace FontFace
                     {
                         PFC = new PrivateFontCollection();
                         PFC.AddFontFile(fontStrings[i]);
-                        WriteFontDB(PFC.Families[0].Name.ToString(), Path.GetFileName(fontStrings[i]));
+                        WriteFontDB(PFC.Families[0].Name, Path.GetFileName(fontStrings[i]));
                         PFC.Dispose();
                     }
 
@@ -103,13 +102,13 @@ namespace FontFace
 
             try
             {
-                var xmlElm = (XmlElement)xDoc.DocumentElement.SelectSingleNode("//MyThemes");
+                var xmlElm = xDoc.DocumentElement.SelectSingleNode("//MyThemes");
 
                 XmlElement xmlNewElm = xDoc.CreateElement("Font");
                 xmlNewElm.InnerText = nFontName;
-                var appendFile = xmlElm.AppendChild(xmlNewElm);
+                xmlElm.AppendChild(xmlNewElm);
                 var xmlAtt = xDoc.CreateAttribute("FontFile");
-                appendFile.Attributes.Append(xmlAtt).Value = nFontFile;
+                xmlNewElm.Attributes.Append(xmlAtt).Value = nFontFile;
 
                 xDoc.Save(MyThemesFonts);
             }
